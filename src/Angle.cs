@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Prints the z Euler angle every frame.
+/// </summary>
+public class Angle : MonoBehaviour
+{
+	// Use this for initialization
+	void Start ()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		Vector3 AngleSize = transform.eulerAngles;
+		print (AngleSize.z.ToString());
+	}
+	
+
+
+}
