@@ -20,9 +20,11 @@ public class Helicopter_Physics : MonoBehaviour {
 	public bool physicsEnables = true;
 
 	/// <summary>
-	/// Earning and Time are reset whenever this object wakes, so the stored totals cover one run.
+	/// Earning, Time and the GameOver result are reset whenever this object wakes, so the stored
+	/// totals and result cover one run.
 	/// </summary>
 	void Awake () {
+		PlayerPrefs.SetString("GameOver", "None");
 		PlayerPrefs.SetInt("Earning", 0);
 		PlayerPrefs.SetInt("Time",0);
 	}
