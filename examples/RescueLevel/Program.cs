@@ -10,11 +10,7 @@ namespace RescueLevel
         {
             PlayerPrefs.DeleteAll();
             var scene = new RescueScene();
-            Host.Step();
-            scene.Hud.skip();
-            Host.Step(2);
-            scene.Hud.Onpowerchanged(1);
-            Host.Step();
+            scene.PowerUp();
             scene.PushStick(new Vector2(0, 250));
             for (int second = 1; second <= 30 && Application.loadedLevelName != "Game Over"; second++)
             {

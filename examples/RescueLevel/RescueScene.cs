@@ -33,7 +33,7 @@ namespace RescueLevel
             return go;
         }
 
-        static T With<T>(string name, GameObject parent = null, string tag = null) where T : Component, new() =>
+        public static T With<T>(string name, GameObject parent = null, string tag = null) where T : Component, new() =>
             Make(name, parent, tag).AddComponent<T>();
 
         static Rigidbody Body(GameObject go)
@@ -228,6 +228,16 @@ namespace RescueLevel
             Zone.physicsEngine = Helicopter;
             Zone.joypad = Joypad;
             Zone.scr = Follow;
+        }
+
+        /// <summary>The first frame, then Skip, then the power slider to 1.</summary>
+        public void PowerUp()
+        {
+            Host.Step();
+            Hud.skip();
+            Host.Step(2);
+            Hud.Onpowerchanged(1);
+            Host.Step();
         }
 
         /// <summary>The screen point of the stick's centre.</summary>
