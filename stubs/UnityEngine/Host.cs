@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public static class Host
     {
-        public const float FrameTime = 0.02f;
+        const float FrameTime = 0.02f;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> destroyed = new List<Object>();
         static readonly HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
