@@ -57,6 +57,7 @@ namespace UnityEngine
 
         internal void SetParentLocal(Transform value)
         {
+            if (p == value) return;
             if (p != null) p.children.Remove(this);
             p = value;
             if (p != null) p.children.Add(this);
