@@ -305,8 +305,9 @@ public class SceneryTests : Play
             var label = Make("Label").AddComponent<TextMesh>();
             label.gameObject.AddComponent<Toucher>();
             With<Angle>("Angle").transform.rotation = Quaternion.Euler(0, 0, 30);
-            Box("Position", Vector3.zero, Vector3.one).GetComponent<BoxCollider>().center = new Vector3(1, 2, 3);
-            Box("Position", Vector3.zero, Vector3.one).AddComponent<Position>();
+            var box = Box("Position", Vector3.zero, Vector3.one);
+            box.GetComponent<BoxCollider>().center = new Vector3(1, 2, 3);
+            box.AddComponent<Position>();
             Host.Touch(new Touch { phase = TouchPhase.Began });
             Host.Step();
             Assert.Equal("", label.text);
@@ -316,7 +317,7 @@ public class SceneryTests : Play
         }
         finally { Console.SetOut(console); }
         Assert.Contains("30", printed.ToString());
-        Assert.Contains("(0.0, 0.0, 0.0)", printed.ToString());
+        Assert.Contains("(1.0, 2.0, 3.0)", printed.ToString());
     }
 
     [Fact]
