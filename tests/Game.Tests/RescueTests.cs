@@ -140,6 +140,15 @@ public class RescueTests : Play
         Assert.Equal(0, PlayerPrefs.GetInt("Time"));
     }
 
+    /// <summary>A powered-up level with a trigger of that tag 100 ahead.</summary>
+    static RescueScene Flying(string hazardTag)
+    {
+        var s = new RescueScene();
+        Box("Rock", new Vector3(0, 20, 100), new Vector3(10, 10, 10), true, hazardTag);
+        s.PowerUp();
+        return s;
+    }
+
     static HeliDest Crash(RescueScene s)
     {
         s.Helicopter.transform.position = new Vector3(0, 20, 100);
@@ -150,9 +159,7 @@ public class RescueTests : Play
     [Fact]
     public void CrashOffersToContinueFromTheCheckpointThenExplodes()
     {
-        var s = new RescueScene();
-        Box("Rock", new Vector3(0, 20, 100), new Vector3(10, 10, 10), true, "Environment");
-        s.PowerUp();
+        var s = Flying("Environment");
         s.Helicopter.transform.position = new Vector3(0, 20, 45);
         Host.Step();
         var dest = Crash(s);
@@ -184,18 +191,14 @@ public class RescueTests : Play
     [Fact]
     public void CrashWithoutGlobalRetryOrAfterNoExplodes()
     {
-        var s = new RescueScene();
-        Box("Rock", new Vector3(0, 20, 100), new Vector3(10, 10, 10), true, "water");
-        s.PowerUp();
+        var s = Flying("water");
         PlayerPrefs.SetInt("GlobalRetry", 0);
         var dest = Crash(s);
         Assert.False(dest.saveMe.activeSelf);
         Assert.NotNull(GameObject.Find("Explosion(Clone)"));
 
         PlayerPrefs.SetInt("GlobalRetry", 3);
-        s = new RescueScene();
-        Box("Rock", new Vector3(0, 20, 100), new Vector3(10, 10, 10), true, "Environment");
-        s.PowerUp();
+        s = Flying("Environment");
         dest = Crash(s);
         Assert.Null(GameObject.Find("Explosion(Clone)"));
         s.Hud.No();
