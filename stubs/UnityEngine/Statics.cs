@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: input, settings, application, time and the other static services.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
