@@ -14,4 +14,9 @@ public class Camera_Rotation : MonoBehaviour {
 		}
 		PlayerPrefs.SetFloat("x", x);
 	}
+
+	// Turned off, it leaves no drag behind for Origin and the picker to keep turning by.
+	void OnDisable () {
+		PlayerPrefs.SetFloat("x", 0);
+	}
 }

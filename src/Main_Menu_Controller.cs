@@ -18,7 +18,7 @@ public class Main_Menu_Controller : MonoBehaviour {
     public GameObject play, lock1, lock2;
 
     void Awake() {
-        tempSelection = PlayerPrefs.GetInt("Heli Selection", 1);
+        tempSelection = PlayerPrefs.GetInt("Heli Selection", 1) - 1;
         // Sound defaults to on; any stored value other than 1 starts the menu muted.
         if (PlayerPrefs.GetInt("Sound", 1) == 1) {
             AudioListener.volume = 1;

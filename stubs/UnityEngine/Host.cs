@@ -149,7 +149,7 @@ namespace UnityEngine
             return m;
         }
 
-        static void Call(MonoBehaviour b, string message, object arg = null)
+        internal static void Call(MonoBehaviour b, string message, object arg = null)
         {
             MethodInfo m = Method(b.GetType(), message);
             if (m == null) return;

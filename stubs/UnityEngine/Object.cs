@@ -159,7 +159,19 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
+        bool on = true;
+
+        /// <summary>Turning an awake behaviour on an active object off sends it OnDisable.</summary>
+        public bool enabled
+        {
+            get => on;
+            set
+            {
+                bool was = on;
+                on = value;
+                if (was && !value && this is MonoBehaviour m && m.awoken && gameObject.activeInHierarchy) Host.Call(m, "OnDisable");
+            }
+        }
     }
 
     public class Coroutine
