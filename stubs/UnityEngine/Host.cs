@@ -174,6 +174,8 @@ namespace UnityEngine
             foreach (GameObject o in objects.ToList())
                 if (o.activeInHierarchy && o.GetComponent<Rigidbody>() is Rigidbody rb && !rb.isKinematic)
                     o.transform.position += rb.velocity * FrameTime;
+            foreach (GameObject o in objects.ToList())
+                if (o.activeInHierarchy && o.GetComponent<FixedJoint>() is FixedJoint j) j.Hold();
 
             List<Collider> all = Colliders();
             contacts.RemoveWhere(p => !all.Contains(p.Item1) || !all.Contains(p.Item2));

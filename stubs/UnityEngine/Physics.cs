@@ -76,6 +76,29 @@ namespace UnityEngine
     public class FixedJoint : Component
     {
         public Rigidbody connectedBody;
+        Rigidbody held;
+        Vector3 offset;
+        Quaternion turn;
+
+        /// <summary>
+        /// Keeps this object at the offset and turn it had from the connected body when the joint
+        /// first saw it; a destroyed or inactive body holds nothing.
+        /// </summary>
+        internal void Hold()
+        {
+            Rigidbody body = connectedBody;
+            if (body == null || !Host.objects.Contains(body.gameObject) || !body.gameObject.components.Contains(body)
+                || !body.gameObject.activeInHierarchy) return;
+            Transform b = body.transform;
+            if (held != body)
+            {
+                held = body;
+                offset = Quaternion.Inverse(b.rotation) * (transform.position - b.position);
+                turn = Quaternion.Inverse(b.rotation) * transform.rotation;
+            }
+            transform.position = b.position + b.rotation * offset;
+            transform.rotation = b.rotation * turn;
+        }
     }
 
     public class Collision

@@ -58,8 +58,9 @@ public class SceneryTests : Play
         Assert.Equal("100.0", shown.text);
         Near(Vector3.down, arrow.transform.forward, 0.001);
 
-        load.transform.position = new Vector3(0, 5, 100);
+        joint.jointt.transform.position = new Vector3(0, 0, 80);
         Host.Step();
+        Near(new Vector3(0, 5, 100), load.transform.position);
         Assert.False(joint.EndSign.activeSelf);
         Assert.Null(GameObject.Find("Rope"));
         Host.Run(2.1f);
