@@ -29,8 +29,8 @@ public class timer : MonoBehaviour {
             tUpdated = false;
 
             seconds = guiTime;
-            // Fires only when seconds is exactly 0 and no other result has been recorded yet.
-            if (seconds == 0 && PlayerPrefs.GetString("GameOver") == "None") {
+            // Fires once seconds reaches 0 or below and no other result has been recorded yet.
+            if (seconds <= 0 && PlayerPrefs.GetString("GameOver") == "None") {
 
                 PlayerPrefs.SetInt("Time", seconds);
                 PlayerPrefs.SetString("GameOver", "TimeUp");
@@ -49,14 +49,14 @@ public class timer : MonoBehaviour {
 		goalTime += tm;
 	}
 	/// <summary>
-	/// The first temp value is overwritten. The net effect sets goalTime to totalTime as an
-	/// absolute time, so 90 ends the count at Time.time 90.
+	/// Adds the difference between totalTime and the remaining time, so totalTime seconds remain
+	/// from now.
 	/// </summary>
 	public void UpdateTime()
 	{
 		int temp =0;
 		temp =  goalTime -(int)Time.time;
-		temp = totalTime - goalTime;
+		temp = totalTime - temp;
 		goalTime = goalTime + temp;
 	}
 	

@@ -272,7 +272,10 @@ public class RescueTests : Play
         clock.IncreaseTime();
         Host.Step();
         Assert.Equal(120, clock.seconds);
-        clock.IncreaseTime2(-120);
+        clock.UpdateTime();
+        Host.Step();
+        Assert.Equal(1, clock.seconds);
+        clock.IncreaseTime2(-2);
         PlayerPrefs.SetString("GameOver", "None");
         Host.Step();
         Assert.Equal("TimeUp", PlayerPrefs.GetString("GameOver"));
