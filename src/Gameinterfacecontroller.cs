@@ -371,7 +371,7 @@ public class Gameinterfacecontroller : MonoBehaviour {
 	
 		Skip.SetActive(false);
 		xsymbol.SetActive(true);
-		gun.SetActive(true);
+		gun.SetActive(ammoRoster == 1);
 		help.SetActive(true);
 		guns.SetActive(true);
 		print(Application.loadedLevel);
@@ -465,12 +465,11 @@ public class Gameinterfacecontroller : MonoBehaviour {
 		}
 		Skip.SetActive(false);
 		xsymbol.SetActive(true);
-		gun.SetActive(true);
+		gun.SetActive(ammoRoster == 1);
 		guns.SetActive(true);
 		help.SetActive(true);
-		// Unlike disableGameDialog, this shows both missile buttons regardless of level.
-		missiles.SetActive(true);
-		gmissiles.SetActive(true);
+		missiles.SetActive(Application.loadedLevel>=8);
+		gmissiles.SetActive(Application.loadedLevel>=18);
 		weaponEnabler();
 	
 		for(int i=0; i<clips.Length; i++)

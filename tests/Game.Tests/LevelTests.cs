@@ -125,6 +125,8 @@ public class LevelTests : Play
         Assert.Equal(1, Time.timeScale);
         Assert.False(s.Hud.howTofly.activeSelf);
         Assert.True(s.Joypad.activeSelf);
+        Assert.False(s.Hud.missiles.activeSelf);
+        Assert.False(s.Hud.gmissiles.activeSelf);
 
         s.Hud.restartLevel();
         Host.Step();
@@ -204,6 +206,11 @@ public class LevelTests : Play
         Assert.False(s.Hud.guidedsystem.activeSelf);
         s.Hud.disableGameDialog();
         Assert.True(s.Hud.guidedsystem.activeSelf);
+        Assert.False(s.Hud.gun.activeSelf);
+        s.Hud.enableHelpDialog();
+        s.Hud.disableHelpDialog();
+        Assert.True(s.Hud.guidedsystem.activeSelf);
+        Assert.False(s.Hud.gun.activeSelf);
 
         s.Hud.lmissileCount = 0;
         s.Hud.fireMissile();
