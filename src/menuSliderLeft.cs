@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Slides the parent container left.
+/// Slides the parent container left by 95 units over 20 frames, 5 s after it starts.
 /// </summary>
 public class menuSliderLeft : MonoBehaviour
 {
@@ -11,14 +11,12 @@ public class menuSliderLeft : MonoBehaviour
 	void Start ()
 	{
 		parentContainer = gameObject.transform.parent.gameObject;
+		StartCoroutine("animate");
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{
-		// Starts a new coroutine every frame, so after 5 s each one moves the container by the sum
-		// of i (95 units) in a single frame.
-		StartCoroutine("animate");
 	}
 
 	IEnumerator animate()
@@ -27,6 +25,7 @@ public class menuSliderLeft : MonoBehaviour
 		for(float i= 0; i<10; i+=0.5f)
 		{
 			parentContainer.transform.position = new Vector3(parentContainer.transform.position.x - i, parentContainer.transform.position.y, parentContainer.transform.position.z);
+			yield return null;
 		}
 
 	}

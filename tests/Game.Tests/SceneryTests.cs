@@ -245,7 +245,9 @@ public class SceneryTests : Play
         Host.Run(4.9f);
         Assert.Equal(0, menu.transform.position.x);
         Host.Run(0.2f);
-        Assert.True(menu.transform.position.x <= -95);
+        Assert.InRange(menu.transform.position.x, -94, -1);
+        Host.Run(1);
+        Assert.Equal(-95, menu.transform.position.x, 3);
     }
 
     [Fact]
