@@ -48,12 +48,11 @@ public class SizeHandler : MonoBehaviour {
 			}
 			else if(distance<=0.4f && distance >0.2f){
 				
-				// At exactly 1.3 this branch wins and grows the scale to 1.4; the next frame
-				// shrinks it back to 1.3.
+				// Grows up to 1.3 and shrinks only above 1.4, so a scale between the two holds.
 				if (entered.gameObject.transform.localScale.x <= 1.3f) {
 					entered.gameObject.transform.localScale += new Vector3 (0.1f,0.1f,0.1f);
 				}
-				else if (entered.gameObject.transform.localScale.x >= 1.3f) {
+				else if (entered.gameObject.transform.localScale.x > 1.4f) {
 					entered.gameObject.transform.localScale -= new Vector3 (0.1f,0.1f,0.1f);
 
 				}

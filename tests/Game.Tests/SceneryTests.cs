@@ -279,9 +279,9 @@ public class SceneryTests : Play
         Assert.True(zone.range);
         Assert.Equal(1.1f, visitor.transform.localScale.x, 3);
         Assert.False(passenger.activeSelf);
-        Host.Step(4);
+        Host.Step(5);
         Assert.Equal(0.7f, sign.transform.localScale.x, 3);
-        Assert.InRange(visitor.transform.localScale.x, 1.15f, 1.45f);
+        Assert.Equal(1.3f, visitor.transform.localScale.x, 3);
         visitor.transform.position = new Vector3(0, 0, 10);
         Host.Step();
         Assert.False(zone.range);
