@@ -63,7 +63,6 @@ namespace UnityEngine
             if (p != null) p.children.Add(this);
         }
 
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
 
         public Vector3 right => rotation * Vector3.right;
