@@ -21,7 +21,7 @@ public class BlurControl : MonoBehaviour {
             transform.renderer.material.SetFloat("_blurSizeXY", value);
         } else if (Input.GetButton("Down")) {
             // The modulo keeps the magnitude below 20, and the clamp below keeps it non-negative.
-            value =  (value - (float)(Time.deltaTime)) % 20;
+            value =  (value - Time.deltaTime) % 20;
 
             if (value < 0)
             {

@@ -95,7 +95,7 @@ public class Gameinterfacecontroller : MonoBehaviour {
 		{
 			helicopters[0].SetActive(true);
 				
-			((HingeJoint) helicopters[0].transform.parent.GetChild(0).GetComponent<HingeJoint>()).connectedBody = helicopters[0].GetComponent<Rigidbody>();
+			helicopters[0].transform.parent.GetChild(0).GetComponent<HingeJoint>().connectedBody = helicopters[0].GetComponent<Rigidbody>();
 			
 			// Rotor animations start frozen; the power slider later sets their speed.
 			GameObject.FindGameObjectWithTag("blades").GetComponent<Animation>().animation["topBlades4th"].speed = 0;
@@ -108,7 +108,7 @@ public class Gameinterfacecontroller : MonoBehaviour {
 		}else if(PlayerPrefs.GetInt("Heli Selection",1)==2){
 			helicopters[1].SetActive(true);
 
-			((HingeJoint) helicopters[1].transform.parent.GetChild(0).GetComponent<HingeJoint>()).connectedBody = helicopters[1].GetComponent<Rigidbody>();
+			helicopters[1].transform.parent.GetChild(0).GetComponent<HingeJoint>().connectedBody = helicopters[1].GetComponent<Rigidbody>();
 
 			GameObject.FindGameObjectWithTag("blades").GetComponent<Animation>().animation["top_blades_2nd Heli"].speed = 0;
 			
@@ -118,7 +118,7 @@ public class Gameinterfacecontroller : MonoBehaviour {
 		}else{
 			helicopters[2].SetActive(true);
 
-			((HingeJoint) helicopters[2].transform.parent.GetChild(0).GetComponent<HingeJoint>()).connectedBody = helicopters[2].GetComponent<Rigidbody>();
+			helicopters[2].transform.parent.GetChild(0).GetComponent<HingeJoint>().connectedBody = helicopters[2].GetComponent<Rigidbody>();
 
 			GameObject.FindGameObjectWithTag("blades").GetComponent<Animation>().animation["top_blades_2nd Heli"].speed = 0;
 			
@@ -326,7 +326,7 @@ public class Gameinterfacecontroller : MonoBehaviour {
 		}
 		// xsymbol is looked up here because disableGameDialog and disableHelpDialog re-enable it;
 		// calling those before a pause or help dialog uses the inspector value.
-		xsymbol = GameObject.FindGameObjectWithTag("clone").gameObject; xsymbol.SetActive(false);
+		xsymbol = GameObject.FindGameObjectWithTag("clone");
 		xsymbol.SetActive(false);
 		gun.SetActive(false);
 		guns.SetActive(false);
@@ -418,7 +418,7 @@ public class Gameinterfacecontroller : MonoBehaviour {
 		}
 
 		help.SetActive(false);
-		xsymbol = GameObject.FindGameObjectWithTag("clone").gameObject; xsymbol.SetActive(false);
+		xsymbol = GameObject.FindGameObjectWithTag("clone");
 		xsymbol.SetActive(false);
 		gun.SetActive(false);
 		guns.SetActive(false);
@@ -521,10 +521,9 @@ public class Gameinterfacecontroller : MonoBehaviour {
 			
 			GameObject.FindGameObjectWithTag("bblades").GetComponent<Animation>().animation["backBlades4th"].speed = value;
 			mat[0].shader = Shader.Find("Transparent/Diffuse");
-			float val=1;
 			// Two writes: alpha is first set to 1 - value, then reduced again by value, so 0.3
 			// ends at 0.4.
-			mat[0].SetColor("_Color",new Color(mat[0].color.r,mat[0].color.g, mat[0].color.b, val-value));
+			mat[0].SetColor("_Color",new Color(mat[0].color.r,mat[0].color.g, mat[0].color.b, 1-value));
 			mat[0].SetColor("_Color",new Color(mat[0].color.r,mat[0].color.g, mat[0].color.b, mat[0].color.a-value));
 			mat2[0].SetColor("_Color",new Color(mat2[0].color.r,mat2[0].color.g, mat2[0].color.b, value/2));
 		}else if(PlayerPrefs.GetInt("Heli Selection",1)==2){
@@ -532,8 +531,7 @@ public class Gameinterfacecontroller : MonoBehaviour {
 			
 			GameObject.FindGameObjectWithTag("bblades").GetComponent<Animation>().animation["tail_2nd Helicopter"].speed = value;
 			mat[1].shader = Shader.Find("Transparent/Diffuse");
-			float val5=1;
-			mat[1].SetColor("_Color",new Color(mat[1].color.r,mat[1].color.g, mat[1].color.b, val5-value));
+			mat[1].SetColor("_Color",new Color(mat[1].color.r,mat[1].color.g, mat[1].color.b, 1-value));
 			mat[1].SetColor("_Color",new Color(mat[1].color.r,mat[1].color.g, mat[1].color.b, mat[1].color.a-value));
 			mat2[1].SetColor("_Color",new Color(mat2[1].color.r,mat2[1].color.g, mat2[1].color.b, value/2));
 		}else{
@@ -541,8 +539,7 @@ public class Gameinterfacecontroller : MonoBehaviour {
 			
 			GameObject.FindGameObjectWithTag("bblades").GetComponent<Animation>().animation["tail_2nd Helicopter"].speed = value;
 			mat[2].shader = Shader.Find("Transparent/Diffuse");
-			float val3=1;
-			mat[2].SetColor("_Color",new Color(mat[2].color.r,mat[2].color.g, mat[2].color.b, val3-value));
+			mat[2].SetColor("_Color",new Color(mat[2].color.r,mat[2].color.g, mat[2].color.b, 1-value));
 			mat[2].SetColor("_Color",new Color(mat[2].color.r,mat[2].color.g, mat[2].color.b, mat[2].color.a-value));
 			mat2[2].SetColor("_Color",new Color(mat2[2].color.r,mat2[2].color.g, mat2[2].color.b, value/2));
 		}

@@ -24,18 +24,15 @@ public class Health_Manager : MonoBehaviour {
 	/// </summary>
 	void  OnCollisionEnter(Collision obj){
 		if(obj.collider.gameObject.tag == "bullet"){
-			float a = 0.05f;
-			decreaseHealth(a);
+			decreaseHealth(0.05f);
 		}
 		if(obj.collider.gameObject.tag == "missile"){
-			float a = 1f;
 			Instantiate(hittingFx, obj.transform.position, Quaternion.identity);
-			decreaseHealth(a);
+			decreaseHealth(1f);
 		}
 		if(obj.collider.gameObject.tag == "rocket"){
-			float a = 0.3f;
 			Instantiate(hittingFx, obj.transform.position, Quaternion.identity);
-			decreaseHealth(a);
+			decreaseHealth(0.3f);
 		}
 	}
 

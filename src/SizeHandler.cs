@@ -26,8 +26,7 @@ public class SizeHandler : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (range == true) {
-			float distance;
-			distance =Vector3.Distance(entered.gameObject.transform.position,child.gameObject.transform.position);
+			float distance =Vector3.Distance(entered.gameObject.transform.position,child.gameObject.transform.position);
 
 			print (""+Vector3.Distance(entered.gameObject.transform.position,child.gameObject.transform.position)+"");
 			// The lower bound is exclusive, so a distance of exactly 0.4 falls into the next band.

@@ -54,8 +54,7 @@ public class timer : MonoBehaviour {
 	/// </summary>
 	public void UpdateTime()
 	{
-		int temp =0;
-		temp =  goalTime -(int)Time.time;
+		int temp =  goalTime -(int)Time.time;
 		temp = totalTime - temp;
 		goalTime = goalTime + temp;
 	}
