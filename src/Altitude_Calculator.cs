@@ -24,9 +24,9 @@ public class Altitude_Calculator : MonoBehaviour {
 
 		// Every layer except 10 is hit by the downward ray.
 		int layerMask = ~(1 << 10);
-		Vector3 forwardRay = transform.TransformDirection(Vector3.down);
+		Vector3 downRay = transform.TransformDirection(Vector3.down);
 
-		if (Physics.Raycast (transform.position, forwardRay, out hit, Mathf.Infinity, layerMask)) {
+		if (Physics.Raycast (transform.position, downRay, out hit, Mathf.Infinity, layerMask)) {
 						altitude.GetComponent<TextMesh> ().text = hit.distance.ToString ("0.0");
 
 		

@@ -13,8 +13,8 @@ public class Angle : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		Vector3 AngleSize = transform.eulerAngles;
-		print (AngleSize.z.ToString());
+		Vector3 angles = transform.eulerAngles;
+		print (angles.z.ToString());
 	}
 	
 

@@ -207,16 +207,16 @@ public class HeliDest : MonoBehaviour {
 	/// Returns the listed location nearest to the joint; the first entry is the starting best, so
 	/// the array must not be empty.
 	/// </summary>
-	Vector3 shortTestDistance(){
-		Vector3 Minimum = locations[0];
-		float Distance = Vector3.Distance(GameObject.FindGameObjectWithTag("joint").transform.position, locations[0]);
+	Vector3 nearestLocation(){
+		Vector3 nearest = locations[0];
+		float nearestDistance = Vector3.Distance(GameObject.FindGameObjectWithTag("joint").transform.position, locations[0]);
 		for(int i = 1; i<locations.Length; i++){
 			float current = Vector3.Distance(GameObject.FindGameObjectWithTag("joint").transform.position, locations[i]);
-			if(current < Distance){
-				Minimum = locations[i];
-				Distance = current;
+			if(current < nearestDistance){
+				nearest = locations[i];
+				nearestDistance = current;
 			}
 		}
-		return Minimum;
+		return nearest;
 	}
 }

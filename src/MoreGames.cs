@@ -7,25 +7,25 @@ using System.Collections;
 public class MoreGames : MonoBehaviour
 {
 	private RaycastHit hit;
-	private Ray sample;
+	private Ray ray;
 	private GameObject parentContainer;
-	private Animation animcomponent;
-	private Animation animecomponent2;
+	private Animation menuAnimation;
+	private Animation fadeAnimation;
 	// Use this for initialization
 	void Start ()
 	{
 		parentContainer = gameObject.transform.parent.gameObject;
-		animcomponent = gameObject.GetComponentInParent<Animation>();
-		animecomponent2 = GameObject.FindGameObjectWithTag("GameController").GetComponent<Animation>();
+		menuAnimation = gameObject.GetComponentInParent<Animation>();
+		fadeAnimation = GameObject.FindGameObjectWithTag("GameController").GetComponent<Animation>();
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{
 		// Only a click whose ray hits this object's own collider counts.
-		sample = Camera.main.ScreenPointToRay(Input.mousePosition);
+		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		
-		if(Physics.Raycast(sample, out hit))
+		if(Physics.Raycast(ray, out hit))
 		{
 			
 			if(Input.GetMouseButtonDown(0) && hit.collider.gameObject == transform.gameObject)
@@ -40,9 +40,9 @@ public class MoreGames : MonoBehaviour
 	/// </summary>
 	IEnumerator slider()
 	{
-		animcomponent.Play("finalMainMenuAnimation");
+		menuAnimation.Play("finalMainMenuAnimation");
 		yield return new WaitForSeconds(1);
-		animecomponent2.Play("sceneFadeOut");
+		fadeAnimation.Play("sceneFadeOut");
 		yield return new WaitForSeconds(1);
 		Application.LoadLevel("Level Selection");
 	}

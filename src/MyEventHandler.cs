@@ -7,24 +7,24 @@ using System.Collections;
 public class MyEventHandler : MonoBehaviour
 {
 	private RaycastHit hit;
-	private Ray sample;
+	private Ray ray;
 	private GameObject parentContainer;
-	private Animation animcomponent;
-	private Animation animecomponent2;
+	private Animation menuAnimation;
+	private Animation fadeAnimation;
 	// Use this for initialization
 	void Start ()
 	{
 		parentContainer = gameObject.transform.parent.gameObject;
-		animcomponent = gameObject.GetComponentInParent<Animation>();
-		animecomponent2 = GameObject.FindGameObjectWithTag("GameController").GetComponent<Animation>();
+		menuAnimation = gameObject.GetComponentInParent<Animation>();
+		fadeAnimation = GameObject.FindGameObjectWithTag("GameController").GetComponent<Animation>();
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{
-		sample = Camera.main.ScreenPointToRay(Input.mousePosition);
+		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		
-		if(Physics.Raycast(sample, out hit))
+		if(Physics.Raycast(ray, out hit))
 		{
 			
 			// The button must be hit on the frame the mouse goes down, not while held.
@@ -36,9 +36,9 @@ public class MyEventHandler : MonoBehaviour
 
 	IEnumerator slider()
 	{
-		animcomponent.Play("finalMainMenuAnimation");
+		menuAnimation.Play("finalMainMenuAnimation");
 		yield return new WaitForSeconds(1);
-		animecomponent2.Play("sceneFadeOut");
+		fadeAnimation.Play("sceneFadeOut");
 		yield return new WaitForSeconds(1);
 		Application.LoadLevel("Level Selection");
 	}

@@ -30,11 +30,11 @@ public class Parameters_touch : MonoBehaviour {
 
 		for(int i =0 ; i < Input.touchCount ; i++){
 
-			Touch tch = Input.GetTouch(i);
-			ray = camera.ScreenPointToRay(tch.position);
+			Touch touch = Input.GetTouch(i);
+			ray = camera.ScreenPointToRay(touch.position);
 
 			if(Physics.Raycast(ray , out hit) ){
-				if(tch.phase == TouchPhase.Began)
+				if(touch.phase == TouchPhase.Began)
 				{
 					if(hit.collider.name == "vcam")
 					{
